@@ -29,6 +29,17 @@ namespace FluffyUnderware.DevTools.Extensions
         private static readonly nint NativeMethodInfoPtr_BoundsInView_Public_Static_Boolean_Camera_Bounds_0;
         private static readonly nint NativeMethodInfoPtr_BoundsPartiallyInView_Public_Static_Boolean_Camera_Bounds_0;
 
+        static CameraExt()
+        {
+            nint classPtr = IL2CPP.GetIl2CppClass("Assembly-CSharp.dll", "FluffyUnderware.DevTools.Extensions", "CameraExt");
+            NativeFieldInfoPtr_camPlanes = IL2CPP.GetIl2CppField(classPtr, "camPlanes");
+            NativeFieldInfoPtr_camPos = IL2CPP.GetIl2CppField(classPtr, "camPos");
+            NativeFieldInfoPtr_camForward = IL2CPP.GetIl2CppField(classPtr, "camForward");
+            NativeFieldInfoPtr_fov = IL2CPP.GetIl2CppField(classPtr, "fov");
+            NativeFieldInfoPtr_screenW = IL2CPP.GetIl2CppField(classPtr, "screenW");
+            NativeFieldInfoPtr_screenH = IL2CPP.GetIl2CppField(classPtr, "screenH");
+        }
+
         public static Il2CppStructArray<Plane> camPlanes
         {
             get
