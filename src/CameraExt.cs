@@ -5,11 +5,7 @@
  * of view and screen size are read-only snapshots.
  */
 using Il2CppInterop.Runtime;
-using Il2CppInterop.Runtime.Attributes;
 using Il2CppInterop.Runtime.InteropTypes.Arrays;
-using Il2CppInterop.Runtime.Runtime;
-using System;
-using System.Buffers;
 using UnityEngine;
 
 namespace FluffyUnderware.DevTools.Extensions

@@ -5,10 +5,6 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Il2CppInterop.Runtime.InteropTypes;
 
-namespace Il2CppInterop.Runtime.Attributes { }
-
-namespace Il2CppInterop.Runtime.Runtime { }
-
 namespace Il2CppInterop.Runtime
 {
     public static unsafe class IL2CPP
